@@ -118,7 +118,7 @@ public class GamePlay : MonoBehaviour {
                 else
                 {
                     StopButton.GetComponent<UnityEngine.UI.Image>().fillAmount = 1;
-                    walkPointerEntered = false;
+                    StopPointerEntered = false;
 
                     canPlayerWalk = false;
 
@@ -178,7 +178,7 @@ public class GamePlay : MonoBehaviour {
                 // own image.
                 if (MenuButton.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().fillAmount < 1)
                 {
-                    MenuButton.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().fillAmount = MenuButton.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().fillAmount + (Time.deltaTime * 0.5f);
+                    MenuButton.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().fillAmount = MenuButton.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().fillAmount + (Time.unscaledDeltaTime * 0.5f);
                 }
                 else
                 {
@@ -203,7 +203,7 @@ public class GamePlay : MonoBehaviour {
             {
                 if (PlayButton.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().fillAmount < 1)
                 {
-                    PlayButton.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().fillAmount = PlayButton.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().fillAmount + (Time.deltaTime * 0.5f);
+                    PlayButton.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().fillAmount = PlayButton.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().fillAmount + (Time.unscaledDeltaTime * 0.5f);
                 }
                 else
                 {
