@@ -38,12 +38,12 @@ namespace GoogleMobileAds.Api {
 
 		public void LoadAd(AdRequest request){
 			loaded = !string.IsNullOrEmpty(adUnitId);
-			Debug.Log(loaded ? $"AdMob: {size} banner loaded ({adUnitId})" : $"AdMob: no {size} banner ad (no ID)");
+			Debug.Log(loaded ? $"AdMob: banner {size} loaded ({adUnitId})" : $"AdMob: no banner {size} ad (no ID)");
 		}
 
-		public void Show() => Debug.Log(loaded ? $"AdMob: {size} banner shown at {position} ({adUnitId})" : "AdMob: no banner ad to show");
+		public void Show() => Debug.Log(loaded ? $"AdMob: banner {size} shown at {position} ({adUnitId})" : "AdMob: no banner ad to show");
 
-		public void Hide() => Debug.Log($"AdMob: {size} banner hidden");
+		public void Hide() => Debug.Log($"AdMob: banner {size} hidden");
 	}
 
 	public class InterstitialAd {
