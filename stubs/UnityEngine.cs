@@ -24,7 +24,7 @@ namespace UnityEngine {
 		public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
 
 		public static Object FindObjectOfType(Type type){
-			return GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components).FirstOrDefault(type.IsInstanceOfType);
+			return GameObject.Active<Component>().FirstOrDefault(type.IsInstanceOfType);
 		}
 
 		public static void Destroy(Object o){
@@ -70,11 +70,17 @@ namespace UnityEngine {
 
 		public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
 
+		// The components of type T on active objects.
+		internal static IEnumerable<T> Active<T>() => all.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<T>());
+
 		public void SendMessage(string methodName, object value = null){
-			foreach(Component component in components.ToList()){
-				MethodInfo method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-				method?.Invoke(component, method.GetParameters().Length == 0 ? null : new[] { value });
-			}
+			components.ToList().ForEach(component => Call(component, methodName, value));
+		}
+
+		// Calls the component's method of that name, public or not, as Unity calls scripts' messages.
+		internal static void Call(Component component, string methodName, object value = null){
+			MethodInfo method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			method?.Invoke(component, method.GetParameters().Length == 0 ? null : new[] { value });
 		}
 	}
 
@@ -167,7 +173,7 @@ namespace UnityEngine {
 		public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance){
 			hit = default;
 			float nearest = maxDistance;
-			foreach(BoxCollider box in GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<BoxCollider>())){
+			foreach(BoxCollider box in GameObject.Active<BoxCollider>()){
 				Vector3 low = box.transform.position - box.size * 0.5f, high = box.transform.position + box.size * 0.5f;
 				float enter = 0, leave = nearest;
 				if(Slab(ray.origin.x, ray.direction.x, low.x, high.x, ref enter, ref leave)
@@ -192,7 +198,7 @@ namespace UnityEngine {
 	}
 
 	public class Camera : Behaviour {
-		public static Camera main => GameObject.all.Where(g => g.activeInHierarchy && g.tag == "MainCamera").Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null);
+		public static Camera main => GameObject.Active<Camera>().FirstOrDefault(c => c.tag == "MainCamera");
 
 		// The scripts only ask for the screen centre: the ray the camera looks along.
 		public Ray ScreenPointToRay(Vector3 position) => new Ray(transform.position, transform.forward);
@@ -273,11 +279,11 @@ namespace UnityEngine {
 			}
 		}
 
-		static List<MonoBehaviour> Live() => GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+		static List<MonoBehaviour> Live() => GameObject.Active<MonoBehaviour>().ToList();
 
 		static void Call(MonoBehaviour behaviour, string method){
 			if(!behaviour.destroyed){
-				behaviour.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(behaviour, null);
+				GameObject.Call(behaviour, method);
 			}
 		}
 	}
