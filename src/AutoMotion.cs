@@ -22,10 +22,10 @@ public class AutoMotion : MonoBehaviour {
         RaycastHit hit;
 
         // Only objects within one unit of the screen-centre ray count, and hitting anything other
-        // than a fence leaves canWalk as it was.
+        // than a fence leaves canWalk as it was unless the game has stopped the walk.
         if (Physics.Raycast(CameraRay, out hit, 1f))
         {
-            if (hit.transform.tag == "Fence")
+            if (hit.transform.tag == "Fence" || !gamePlay.canPlayerWalk)
                 canWalk = false;
         }
         else

@@ -194,7 +194,7 @@ public class GamePlay : MonoBehaviour {
             {
                 if (MenuButton && (MenuButton.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().fillAmount > 0))
                 {
-                    MenuButton.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().fillAmount = MenuButton.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().fillAmount - (Time.deltaTime);
+                    MenuButton.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().fillAmount = MenuButton.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().fillAmount - (Time.unscaledDeltaTime);
                 }
 
             }
@@ -220,7 +220,7 @@ public class GamePlay : MonoBehaviour {
             {
                 if (PlayButton && (PlayButton.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().fillAmount > 0))
                 {
-                    PlayButton.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().fillAmount = PlayButton.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().fillAmount - (Time.deltaTime);
+                    PlayButton.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().fillAmount = PlayButton.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().fillAmount - (Time.unscaledDeltaTime);
                 }
 
             }

@@ -80,11 +80,11 @@ public class GameTests : Session {
 	}
 
 	[Fact]
-	public void TheWalkFollowsTheHeadAndAHitOnSomethingElseKeepsItsLastState(){
+	public void TheWalkFollowsTheHeadAndStopsBesideSomethingElse(){
 		Play(0, "click Enter", "turn 90");
 		new GameObject("Rock").AddComponent<BoxCollider>().transform.position = new Vector3(2, 1.6f, 0);
 		Feed("click Walk", "wait 1.2", "click Stop", "wait 2");
-		Assert.InRange(Player.x, 2.5f, 2.6f);
+		Assert.InRange(Player.x, 1.8f, 1.85f);
 		Assert.Equal(0, Player.z, 3);
 	}
 
@@ -108,6 +108,8 @@ public class GameTests : Session {
 		Assert.Equal(0, Time.timeScale);
 		Assert.NotNull(GameObject.Find("vrPausePanel"));
 		Assert.Null(GameObject.Find("vrButtons"));
+		Feed("enter Menu", "wait 1", "leave Menu", "wait 0.6");
+		Assert.True(Image("MenuIcon").fillAmount < 0.05f);
 		Feed("enter Play", "wait 2.1");
 		Assert.Equal(1, Time.timeScale);
 		Assert.Null(GameObject.Find("vrPausePanel"));
