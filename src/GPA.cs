@@ -606,7 +606,7 @@ public class GPA : MonoBehaviour, IRevMobListener{
 	/// </summary>
 	public void ShowBanner(){
 		if(!isHideAds){
-			if(adMob != null && adMob.bannerView != null){
+			if(adMob != null){
 				initializeAdmobBanner();
 				adMob.bannerView.Show();
 			}

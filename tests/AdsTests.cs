@@ -97,7 +97,7 @@ public class AdsTests : Session {
 
 	[Fact]
 	public void TheBannerShowsAtItsPositionAndHides(){
-		GPA gpa = Menu();
+		GPA gpa = Menu(g => g.showBannerOnStart = false);
 		gpa.ShowBanner();
 		Assert.Contains("AdMob: banner Banner shown at Bottom (gplay-admob-banner)", Output);
 		gpa.HideBanner();
