@@ -255,6 +255,7 @@ public class GPA : MonoBehaviour, IRevMobListener{
 		if(store.Equals(Store.Amazon)){
 			currentStore = "amazon";
 				
+			rateUsURL = "http://www.amazon.com/gp/mas/dl/android?p=" + Application.bundleIdentifier;
 			rateUsMarketURL = rateUsURL;
 			moreFunURL = rateUsURL + "&showAll=1";
 			moreFunMarketURL = moreFunURL;

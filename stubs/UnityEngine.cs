@@ -204,6 +204,11 @@ namespace UnityEngine {
 		public Ray ScreenPointToRay(Vector3 position) => new Ray(transform.position, transform.forward);
 	}
 
+	public static class Application {
+		// The Player Settings' package name.
+		public static string bundleIdentifier = "com.example.walk";
+	}
+
 	public static class Screen {
 		public static int width = 1920, height = 1080;
 	}

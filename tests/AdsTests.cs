@@ -53,6 +53,7 @@ public class AdsTests : Session {
 		Assert.Equal("amazon", gpa.getCurrentStore);
 		Assert.Contains("AdMob: banner Banner loaded (amazon-admob-banner)", Output);
 		Assert.Contains("AdMob: interstitial loaded (amazon-admob-interstitial)", Output);
+		Assert.Equal("http://www.amazon.com/gp/mas/dl/android?p=" + Application.bundleIdentifier, gpa.getRateUsURL);
 		Assert.Equal(gpa.getRateUsURL + "&showAll=1", gpa.getMoreFunURL);
 	}
 
