@@ -295,6 +295,25 @@ public class GPA : MonoBehaviour, IRevMobListener{
 			leadboltAppKey = gPlayLeadboltAppKey;
 		}
 		
+		#if UNITY_IPHONE
+		moreFunURL = iOSMoreFunURL;
+		rateUsURL = iOSRateUsURL;
+		admobBannerID = iOSAdmobBannerID;
+		admobInterstitialID = iOSAdmobInterstitialID;
+		chartboostID = iOSChartboostID;
+		chartboostSignature = iOSChartboostSignature;
+		heyzapID = iOSHeyzapID;
+		unityAdsID = iOSUnityAdsID;
+		
+		revmobInterstitialID = new Dictionary<string, string>{
+			{"IOS",iOSRevmobInterstitialID},
+		};
+		
+		adColonyAppID = iOSAdColonyAppID;
+		adColonyZoneID = iOSAdColonyZoneID;
+		
+		leadboltAppKey = iOSLeadboltAppKey;
+		#endif
 	}
 	
 	/// <summary>
