@@ -32,7 +32,7 @@ public class GamePlay : MonoBehaviour {
     public bool canPlayerWalk;
     bool StopPointerEntered;
 
-    bool PlayePointerEntered;
+    bool PlayPointerEntered;
     bool PausePointerEntered;
 
     // Use this for initialization
@@ -199,7 +199,7 @@ public class GamePlay : MonoBehaviour {
 
             }
 
-            if (PlayePointerEntered)
+            if (PlayPointerEntered)
             {
                 if (PlayButton.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().fillAmount < 1)
                 {
@@ -283,12 +283,12 @@ public class GamePlay : MonoBehaviour {
     }
     public void PlayPointerExit()
     {
-        PlayePointerEntered = false;
+        PlayPointerEntered = false;
     }
 
     public void PlayPointerEnter()
     {
-        PlayePointerEntered = true;
+        PlayPointerEntered = true;
     }
 
     public void PausePointerEnter()
