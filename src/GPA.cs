@@ -412,7 +412,7 @@ public class GPA : MonoBehaviour, IRevMobListener{
 			isShowAd = ShowLeadBoltInterstitial();
 			break;
 		case AD.Heyzap:
-			isShowAd = ShowHeyzapIntersitial();
+			isShowAd = ShowHeyzapInterstitial();
 			break;	
 		case AD.RevMobInterstitial:
 			isShowAd = ShowRevMobInterstitial();
@@ -499,13 +499,13 @@ public class GPA : MonoBehaviour, IRevMobListener{
 		} 
 	}
 
-	private void showOnFailAd(AD currentAds, AD onFialAd){
-		if(currentAds!=onFialAd){
+	private void showOnFailAd(AD currentAds, AD onFailAd){
+		if(currentAds!=onFailAd){
 			if(isLog){
-				Debug.Log("ShowOnFailAd: "+onFialAd);
+				Debug.Log("ShowOnFailAd: "+onFailAd);
 			}
 
-			showAdNetwork(onFialAd);
+			showAdNetwork(onFailAd);
 		}else{
 			showAdNetwork(currentAds);										
 		}
@@ -754,7 +754,7 @@ public class GPA : MonoBehaviour, IRevMobListener{
 		}
 	}	
 	#endregion
-	bool ShowHeyzapIntersitial(){
+	bool ShowHeyzapInterstitial(){
 		initializeHeyzap ();
 		
 		if(HZInterstitialAd.isAvailable("default")){
