@@ -517,9 +517,7 @@ public class GPA : MonoBehaviour, IRevMobListener{
 	/// <value>The total ads.</value>
 	public int getTotalAds {
 		get {
-			int total = adsNetwork.Length;
-			total++;
-			return total;
+			return adsNetwork.Length + 1;
 		}
 	}
 	#endregion
@@ -578,31 +576,31 @@ public class GPA : MonoBehaviour, IRevMobListener{
 			switch(admobBannerType){
 			case BannerType.BANNER:
 				if(isLog){
-					Debug.Log(string.Concat("Admob: Initialized Banner Type: Simple Banner."));				
+					Debug.Log("Admob: Initialized Banner Type: Simple Banner.");				
 				}
 				adMob.RequestBanner(admobBannerID, AdSize.Banner, bannerPosition);			
 				break;
 			case BannerType.IAB_BANNER:
 				if(isLog){
-					Debug.Log(string.Concat("Admob: Initialized Banner Type: IAB Banner."));
+					Debug.Log("Admob: Initialized Banner Type: IAB Banner.");
 				}
 				adMob.RequestBanner(admobBannerID, AdSize.IABBanner, bannerPosition);			
 				break;
 			case BannerType.LEADERBOARD:
 				if(isLog){
-					Debug.Log(string.Concat("Admob: Initialized Banner Type: LeaderBorad Banner."));
+					Debug.Log("Admob: Initialized Banner Type: LeaderBorad Banner.");
 				}
 				adMob.RequestBanner(admobBannerID, AdSize.Leaderboard, bannerPosition);			
 				break;
 			case BannerType.MEDIUM_RECTANGLE:
 				if(isLog){
-					Debug.Log(string.Concat("Admob: Initialized Banner Type: MediumRectangle Banner."));				
+					Debug.Log("Admob: Initialized Banner Type: MediumRectangle Banner.");				
 				}
 				adMob.RequestBanner(admobBannerID, AdSize.MediumRectangle, bannerPosition);			
 				break;
 			case BannerType.SMART_BANNER:
 				if(isLog){
-					Debug.Log(string.Concat("Admob: Initialized Banner Type: Smart Banner."));				
+					Debug.Log("Admob: Initialized Banner Type: Smart Banner.");				
 				}
 				adMob.RequestBanner(admobBannerID, AdSize.SmartBanner, bannerPosition);			
 				break;
@@ -644,17 +642,13 @@ public class GPA : MonoBehaviour, IRevMobListener{
 	}
 	
 	bool ShowAdmobInterstitial(){
-		bool isShowAd = true;
-		
 		initializeAdmobInterstitial();
 		
 		if(isLog){
 			Debug.Log("Admob: Interstitial Showed.");
 		}
 		
-		isShowAd = adMob.ShowInterstitial();
-		
-		return isShowAd;
+		return adMob.ShowInterstitial();
 	}
 	#endregion
 	#endregion
@@ -747,7 +741,7 @@ public class GPA : MonoBehaviour, IRevMobListener{
 	void initializeHeyzap(){
 		if(!initHeyzap){
 			if(isLog){
-				Debug.Log(string.Concat("Heyzap: Initialized ID: "+heyzapID));
+				Debug.Log("Heyzap: Initialized ID: "+heyzapID);
 			}
 			HeyzapAds.start (heyzapID, HeyzapAds.FLAG_NO_OPTIONS);
 			initHeyzap = true;
