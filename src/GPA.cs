@@ -438,9 +438,9 @@ public class GPA : MonoBehaviour, IRevMobListener{
 	#region public methods
 	
 	/// <summary>
-	/// Gets the more fun UR.
+	/// Gets the more fun URL.
 	/// </summary>
-	/// <value>The more fun UR.</value>
+	/// <value>The more fun URL.</value>
 	public string getMoreFunURL {
 		get {
 			return moreFunURL;
@@ -448,9 +448,9 @@ public class GPA : MonoBehaviour, IRevMobListener{
 	}
 
 	/// <summary>
-	/// Gets the rate us UR.
+	/// Gets the rate us URL.
 	/// </summary>
-	/// <value>The rate us UR.</value>
+	/// <value>The rate us URL.</value>
 	public string getRateUsURL {
 		get {
 			return rateUsURL;
